@@ -4,7 +4,6 @@ using XLabs;
 using XLabs.Ioc;
 using XLabs.Forms.Mvvm;
 using XLabs.Platform.Mvvm;
-using XLabs.Platform.Device;
 using System.Threading.Tasks;
 using System.Diagnostics;
 using HalalCheck.ViewModels;
@@ -63,6 +62,7 @@ namespace HalalCheck {
 			ViewFactory.Register<ChecknSharePage,ChecknShareViewModel>();
 			ViewFactory.Register<AllahNamePage,AllahNameViewModel>();
 			ViewFactory.Register<CompassPage,CompassViewModel>();
+			ViewFactory.Register<SalahPage,SalahViewModel>();
 		}
 
 		/// <summary>

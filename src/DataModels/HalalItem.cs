@@ -1,5 +1,4 @@
 using XLabs.Data;
-using XLabs.Serialization;
 using Xamarin.Forms;
 using CyteTro.Resource;
 using HalalCheck.Resources;

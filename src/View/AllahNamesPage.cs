@@ -1,8 +1,6 @@
 using Xamarin.Forms;
 using XLabs.Forms.Mvvm;
 using HalalCheck.ViewModels;
-using Toasts.Forms.Plugin.Abstractions;
-using Toasts.Forms.Plugin.Abstractions.Enums;
 using HalalCheck.Resources;
 using HalalCheck.Utils;
 using CyteTro.Resource;

@@ -14,7 +14,7 @@ namespace HalalCheck.View
 		/// Fire-and-forget: async void, so callers cannot await it and an exception thrown here is
 		/// not observable by the caller.
 		/// </summary>
-		public static async void ShowToast(ToastNotificationType type, string title, string description, double seconds)
+		public static async void ShowToast(ToastNotificationType type, string title, string description, double seconds = 2)
 		{
 			var notificator = DependencyService.Get<IToastNotificator> ();
 

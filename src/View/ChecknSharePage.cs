@@ -5,6 +5,7 @@ using HalalCheck.DataModels;
 using HalalCheck.CustomViews;
 using HalalCheck.Resources;
 using Plugin.Toasts;
+using CheckBox = XLabs.Forms.Controls.CheckBox;
 
 namespace HalalCheck.View
 {

@@ -24,7 +24,7 @@ namespace HalalCheck.View
         {
             // The title follows the item name through binding, so it updates when
             // SelectedHalalItem is assigned after the page has been created.
-            SetBinding(Page.TitleProperty, "SelectedHalalItem.Name");
+            this.SetBinding(Page.TitleProperty, "SelectedHalalItem.Name");
 
             var root = new RelativeLayout { VerticalOptions = LayoutOptions.FillAndExpand, HorizontalOptions = LayoutOptions.FillAndExpand};
 

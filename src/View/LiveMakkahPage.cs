@@ -1,7 +1,6 @@
 using System;
 using Xamarin.Forms;
 using CyteTro.Resource;
-using Toasts.Forms.Plugin.Abstractions;
 
 namespace HalalCheck.View
 {
@@ -15,7 +14,7 @@ namespace HalalCheck.View
 
         public LiveMakkahPage()
         {
-            Title = Resources.HalalStrings.LiveMakkah;
+            Title = HalalCheck.Resources.HalalStrings.LiveMakkah;
           
          
             var relativelayout = new RelativeLayout() { VerticalOptions = LayoutOptions.FillAndExpand, };

@@ -13,7 +13,7 @@ namespace HalalCheck.View
 
         public MenuPage()
         {
-            Title = Resources.HalalStrings.Choose;
+            Title = HalalCheck.Resources.HalalStrings.Choose;
             Icon = "menu.png";
 
             var relativelayout = new RelativeLayout() { VerticalOptions = LayoutOptions.FillAndExpand, HorizontalOptions = LayoutOptions.FillAndExpand };

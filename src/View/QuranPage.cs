@@ -16,7 +16,7 @@ namespace HalalCheck.View
 
 		public QuranPage ()
 		{
-			Title = Resources.HalalStrings.Quran;
+			Title = HalalCheck.Resources.HalalStrings.Quran;
 			int ButtonSize = 40;
 
 			var layout = new RelativeLayout() {

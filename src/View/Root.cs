@@ -4,7 +4,6 @@ using System.Linq;
 using Xamarin.Forms;
 using XLabs.Forms.Mvvm;
 using XLabs.Ioc;
-using XLabs.Platform.Device;
 using XLabs.Forms;
 using XLabs.Platform.Services;
 using XLabs.Platform.Services.Geolocation;
@@ -14,7 +13,6 @@ using CyteTro.Resource;
 using HalalCheck.DataModels;
 using Plugin.Toasts;
 using HalalCheck.Resources;
-using XLabs.Platform.Services.Media;
 
 namespace HalalCheck.View
 {
@@ -59,7 +57,7 @@ namespace HalalCheck.View
 						}
 					});
 
-					BasePage.ShowToast (Plugin.Toasts.ToastNotificationType.Warning, menu.Title,Resources.HalalStrings.CheckInternet);
+					BasePage.ShowToast (Plugin.Toasts.ToastNotificationType.Warning, menu.Title,HalalCheck.Resources.HalalStrings.CheckInternet);
 				} else {
 					IsPresented = false;
 					Xamarin.Insights.Track ("MenuClicked", new System.Collections.Generic.Dictionary<string, string> {

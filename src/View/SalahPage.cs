@@ -13,7 +13,7 @@ namespace HalalCheck.View
 	{
 		public SalahPage ()
 		{
-			Title = Resources.HalalStrings.Salah;
+			Title = HalalCheck.Resources.HalalStrings.Salah;
 
 
 			var layout = new RelativeLayout() {

@@ -36,7 +36,7 @@ namespace CyteTro.Utils {
 
 		public RootNav (Page firstPage, string titl) : base (new RootPage ()) {
 			this.Root = this.CurrentPage as RootPage;
-			this.Root.Title = this.Title;
+			this.Root.Title = titl;
 			this.Root.Children.Add (firstPage);
 		}
 

@@ -1,0 +1,7 @@
+namespace HalalCheck.ViewModels
+{
+	public class AllahNameViewModel : BaseViewModel
+	{
+		public AllahNameItem SelectedItem { get; set; }
+	}
+}

@@ -1,0 +1,6 @@
+namespace HalalCheck.ViewModels
+{
+	public class LiveMadinaViewModel : BaseViewModel
+	{
+	}
+}

@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Xunit;
+
+// Device.PlatformServices and the registries are static: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace HalalCheck.Tests
+{
+	/// <summary>
+	/// The real App booted on the phone stand-in, driven by its typed commands.
+	/// </summary>
+	public class Boot
+	{
+		public readonly StringWriter Output = new StringWriter();
+		public readonly Phone.Phone Phone;
+		public string Screen;
+
+		public Boot()
+		{
+			Phone = global::Phone.Phone.Setup(Output);
+			Screen = Phone.Screen();
+		}
+
+		public string Do(string command)
+		{
+			Phone.Command(command);
+			return Screen = Phone.Screen();
+		}
+
+		/// <summary>
+		/// Taps the first numbered element whose line holds the text.
+		/// </summary>
+		public string Tap(string text)
+		{
+			var line = Screen.Split('\n').First(l => l.StartsWith("[") && l.Contains(text));
+			return Do(line.Substring(1, line.IndexOf(']') - 1));
+		}
+
+		/// <summary>
+		/// Types the text into the first entry whose line holds the label.
+		/// </summary>
+		public string Type(string label, string text)
+		{
+			var line = Screen.Split('\n').First(l => l.StartsWith("[") && l.Contains("entry: ") && l.Contains(label));
+			return Do(line.Substring(1, line.IndexOf(']') - 1) + " " + text);
+		}
+
+		/// <summary>
+		/// Reprints the screen until it holds the text, as async loads land later.
+		/// </summary>
+		public string WaitFor(string text)
+		{
+			for (int i = 0; i < 100 && !(Screen + Output).Contains(text); i++) {
+				Thread.Sleep(50);
+				Screen = Phone.Screen();
+			}
+			return Screen;
+		}
+	}
+}
