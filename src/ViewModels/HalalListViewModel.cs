@@ -11,7 +11,7 @@ namespace HalalCheck.ViewModels
 	/// </summary>
 	public class HalalListViewModel : BaseViewModel
 	{
-		readonly List<HalalItem> _allItems = HalalItems.Load();
+		protected readonly List<HalalItem> _allItems = HalalItems.Load();
 		List<HalalItem> _halalList;
 		string _search = "";
 

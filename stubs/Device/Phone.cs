@@ -62,7 +62,7 @@ namespace Phone
 			phone.Out.Write(phone.Screen());
 			string line;
 			while ((line = Console.ReadLine()) != null && line.Trim() != "quit") {
-				phone.Command(line.Trim());
+				phone.Command(line);
 				phone.Out.Write(phone.Screen());
 			}
 		}
@@ -75,12 +75,13 @@ namespace Phone
 		public Page Detail => (Root.Detail as NavigationPage)?.CurrentPage ?? Root.Detail;
 
 		/// <summary>
-		/// Runs one typed command: a number taps, a number and text types, or a word (menu, back,
-		/// offline, online, gps LAT LONG).
+		/// Runs one typed command: a number taps, a number, a space and text types (no text empties
+		/// the entry), or a word (menu, back, offline, online, gps LAT LONG).
 		/// </summary>
 		public void Command(string line)
 		{
-			var words = line.Split(new[] { ' ' }, 2);
+			var words = line.TrimStart().Split(new[] { ' ' }, 2);
+			line = line.Trim();
 			int n;
 			if (int.TryParse(words[0], out n) && n >= 1 && n <= Numbered.Count) {
 				if (words.Length > 1 && Numbered[n - 1] is Entry entry)

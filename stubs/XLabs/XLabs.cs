@@ -140,19 +140,26 @@ namespace XLabs.Forms.Mvvm
 namespace XLabs.Forms.Controls
 {
 	/// <summary>
-	/// A tickable box; Checked binds two-way and CheckedChanged follows each change.
+	/// A tickable box; Checked binds two-way. CheckedChanged follows each change made through
+	/// Checked (a tap, or code), not a value that a binding brings, so a row that is bound again
+	/// raises nothing.
 	/// </summary>
 	public class CheckBox : Xamarin.Forms.View
 	{
-		public static readonly BindableProperty CheckedProperty = BindableProperty.Create(nameof(Checked), typeof(bool), typeof(CheckBox), false, BindingMode.TwoWay,
-			propertyChanged: (bindable, oldValue, newValue) => ((CheckBox)bindable).CheckedChanged?.Invoke(bindable, EventArgs.Empty));
+		public static readonly BindableProperty CheckedProperty = BindableProperty.Create(nameof(Checked), typeof(bool), typeof(CheckBox), false, BindingMode.TwoWay);
 
 		public event EventHandler CheckedChanged;
 
 		public bool Checked
 		{
 			get { return (bool)GetValue(CheckedProperty); }
-			set { SetValue(CheckedProperty, value); }
+			set
+			{
+				if (Checked == value)
+					return;
+				SetValue(CheckedProperty, value);
+				CheckedChanged?.Invoke(this, EventArgs.Empty);
+			}
 		}
 
 		public string CheckedText { get; set; }
