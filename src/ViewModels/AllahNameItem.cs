@@ -6,7 +6,17 @@ namespace HalalCheck.ViewModels
 	/// </summary>
 	public class AllahNameItem
 	{
-		public string AllahName { get; set; }
-		public string AllahNameComplete { get; set; }
+		public int Number { get; set; }
+		public string Arabic { get; set; }
+		public string Transliteration { get; set; }
+		public string Meaning { get; set; }
+
+		public string AllahName {
+			get { return Number + ". " + Transliteration; }
+		}
+
+		public string AllahNameComplete {
+			get { return Arabic + "\n" + Transliteration + "\n" + Meaning; }
+		}
 	}
 }

@@ -11,7 +11,7 @@ namespace HalalCheck.ViewModels
 	/// </summary>
 	public class HalalListViewModel : BaseViewModel
 	{
-		protected readonly List<HalalItem> _allItems = HalalItems.Load();
+		protected readonly List<HalalItem> _allItems = DataFiles.Load<HalalItem>("enumbers.json");
 		List<HalalItem> _halalList;
 		string _search = "";
 

@@ -190,7 +190,7 @@ namespace Phone
 			switch (element) {
 			case Label label:
 				if (!string.IsNullOrEmpty(label.Text))
-					return label.Text;
+					return label.Text.Replace("\n", " / ");
 				return label.BackgroundColor == Color.Default ? null : Hex(label.BackgroundColor);
 			case Entry entry:
 				return "entry: " + (string.IsNullOrEmpty(entry.Text) ? "(" + entry.Placeholder + ")" : entry.Text);
