@@ -252,7 +252,7 @@ namespace Phone
 
 		public void Share(string title, string text)
 		{
-			Out.WriteLine("share: " + title + ": " + text.Replace("\n", " / "));
+			Out.WriteLine("share: " + title + ": " + (text ?? "").Replace("\n", " / "));
 		}
 
 		public NetworkStatus InternetConnectionStatus()

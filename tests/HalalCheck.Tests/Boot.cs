@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using Xunit;
 
@@ -46,6 +48,20 @@ namespace HalalCheck.Tests
 		{
 			var line = Screen.Split('\n').First(l => l.StartsWith("[") && l.Contains("entry: ") && l.Contains(label));
 			return Do(line.Substring(1, line.IndexOf(']') - 1) + " " + text);
+		}
+
+		/// <summary>
+		/// Points the app at a free loopback port, with the server stand-ins listening there when
+		/// asked; the caller stops them.
+		/// </summary>
+		public static HttpListener Servers(bool listening)
+		{
+			var probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			Environment.SetEnvironmentVariable("HALALCHECK_SERVER", "http://127.0.0.1:" + port);
+			return listening ? global::Servers.Servers.Start(port) : null;
 		}
 
 		/// <summary>

@@ -1,0 +1,45 @@
+using System.IO;
+using Xunit;
+
+namespace HalalCheck.Tests
+{
+	public class LiveTests
+	{
+		[Fact]
+		public void MakkahShowsTheAddressTheServerHolds()
+		{
+			var address = File.ReadAllText("../../../../../stubs/Servers/livemakkah.txt").Trim();
+			using (var servers = Boot.Servers(true)) {
+				var app = new Boot();
+				app.Do("menu");
+				app.Tap("Watch Makkah");
+				Assert.Contains("web view: " + address + "\n", app.WaitFor("web view: http"));
+				Assert.DoesNotContain("(loading...)", app.Screen);
+				app.Tap("shareicon.png");
+				Assert.Contains("share: Watch makkah: " + address, app.Output.ToString());
+			}
+		}
+
+		[Fact]
+		public void MakkahWithNoServerShowsAnError()
+		{
+			Boot.Servers(false);
+			var app = new Boot();
+			app.Do("menu");
+			app.Tap("Watch Makkah");
+			app.WaitFor("toast Error");
+			Assert.Contains("toast Error: Error There is no Internet connection", app.Output.ToString());
+			Assert.Contains("web view: \n", app.Screen);
+		}
+
+		[Fact]
+		public void MadinaShowsItsAddress()
+		{
+			var app = new Boot();
+			app.Do("menu");
+			Assert.Contains("web view: https://", app.Tap("Live Madina"));
+			app.Tap("shareicon.png");
+			Assert.Contains("share: Live Madina: https://", app.Output.ToString());
+		}
+	}
+}
