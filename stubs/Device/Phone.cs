@@ -294,9 +294,26 @@ namespace Phone
 		public string GetHash(string input) => throw new NotSupportedException();
 		public string GetMD5Hash(string input) => throw new NotSupportedException();
 		public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => throw new NotSupportedException();
-		public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException();
+		public IIsolatedStorageFile GetUserStoreForApplication() => new Store();
 		public void OpenUriAction(Uri uri) => throw new NotSupportedException();
 		public void StartTimer(TimeSpan interval, Func<bool> callback) => throw new NotSupportedException();
 		public void QuitApplication() => throw new NotSupportedException();
+
+		/// <summary>
+		/// The app's file store, in a folder under the temporary folder; UriImageSource keeps its
+		/// image cache there.
+		/// </summary>
+		class Store : IIsolatedStorageFile
+		{
+			static readonly string folder = Path.Combine(Path.GetTempPath(), "halalcheck-store");
+
+			static string At(string path) => Path.Combine(folder, path);
+			public Task CreateDirectoryAsync(string path) => Task.FromResult(Directory.CreateDirectory(At(path)));
+			public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(Directory.Exists(At(path)));
+			public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(File.Exists(At(path)));
+			public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) => Task.FromResult(new DateTimeOffset(File.GetLastWriteTimeUtc(At(path))));
+			public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) => Task.FromResult<Stream>(File.Open(At(path), mode, access));
+			public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share) => Task.FromResult<Stream>(File.Open(At(path), mode, access, share));
+		}
 	}
 }

@@ -1,11 +1,18 @@
 // Stand-in for the outside servers the app's services call, on HTTP at 127.0.0.1 (port from the
 // first argument). It serves the files kept beside this source file, as a file server does:
 //   GET /livemakkah.txt   the Makkah live stream page address (LiveMakkahService)
+// and the two services SalahServices calls, for the requesting client's address, looked up in the
+// table locations.tsv kept beside this file:
+//   GET /get_json.php     the IP-location service: country_name, country_code, city, ip
+//   GET /daily.json       the daily prayer-times service: today's times there, and a map image
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Runtime.CompilerServices;
 using System.Text;
+using System.Text.Json;
 using System.Threading;
 
 namespace Servers
@@ -47,6 +54,24 @@ namespace Servers
 			return listener;
 		}
 
+		/// <summary>
+		/// The row of locations.tsv whose range holds the address, or null.
+		/// </summary>
+		static string[] Locate(IPAddress address)
+		{
+			var bytes = address.GetAddressBytes();
+			var value = (uint)(bytes[0] << 24 | bytes[1] << 16 | bytes[2] << 8 | bytes[3]);
+			foreach (var line in File.ReadAllLines(Path.Combine(Folder(), "locations.tsv")).Where(l => !l.StartsWith("#"))) {
+				var row = line.Split('\t');
+				var range = row[0].Split('/');
+				var start = IPAddress.Parse(range[0]).GetAddressBytes();
+				var mask = int.Parse(range[1]) == 0 ? 0 : uint.MaxValue << (32 - int.Parse(range[1]));
+				if ((value & mask) == ((uint)(start[0] << 24 | start[1] << 16 | start[2] << 8 | start[3]) & mask))
+					return row;
+			}
+			return null;
+		}
+
 		static void Answer(HttpListenerContext context)
 		{
 			var status = 200;
@@ -54,6 +79,21 @@ namespace Servers
 			switch (context.Request.Url.AbsolutePath) {
 			case "/livemakkah.txt":
 				body = File.ReadAllText(Path.Combine(Folder(), "livemakkah.txt"));
+				break;
+			case "/get_json.php":
+			case "/daily.json":
+				var address = context.Request.RemoteEndPoint.Address.MapToIPv4();
+				var place = Locate(address);
+				if (place == null)
+					goto default;
+				var today = DateTime.UtcNow.AddHours(double.Parse(place[6])).Date;
+				double latitude = double.Parse(place[4]), longitude = double.Parse(place[5]);
+				body = context.Request.Url.AbsolutePath == "/get_json.php"
+					? JsonSerializer.Serialize(new Dictionary<string, string> { { "country_name", place[2] }, { "country_code", place[3] }, { "city", place[1] }, { "ip", address.ToString() } })
+					: JsonSerializer.Serialize(new Dictionary<string, object> {
+						{ "items", new[] { PrayerTimes.For(today, latitude, longitude, double.Parse(place[6])) } },
+						{ "map_image", "https://staticmap.openstreetmap.de/staticmap.php?center=" + place[4] + "," + place[5] + "&zoom=13&size=400x300" }
+					});
 				break;
 			default:
 				status = 404;
