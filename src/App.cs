@@ -4,6 +4,7 @@ using XLabs;
 using XLabs.Ioc;
 using XLabs.Forms.Mvvm;
 using XLabs.Platform.Mvvm;
+using XLabs.Platform.Services.Geolocation;
 using System.Threading.Tasks;
 using System.Diagnostics;
 using HalalCheck.ViewModels;
@@ -106,9 +107,19 @@ namespace HalalCheck {
 			}
 		}
 
+		/// <summary>
+		/// Asks the device's GPS for its position; with no GPS or no fix, the output is the error
+		/// text.
+		/// </summary>
 		async Task GetPosition ()
 		{
-			
+			try {
+				var position = await Resolver.Resolve<IGeolocator> ().GetPositionAsync (10000);
+				PositionOutput = "Latitude " + position.Latitude + ", Longitude " + position.Longitude;
+			} catch (Exception e) {
+				Xamarin.Insights.Report (e);
+				PositionOutput = HalalStrings.Error;
+			}
 		}
 	}
 }
