@@ -9,8 +9,7 @@ namespace HalalCheck.Tests
 		public void ListOpensEachNameWithItsOwnText()
 		{
 			var app = new Boot();
-			app.Do("menu");
-			var list = app.Tap("99 names of Allah");
+			var list = app.Open("99 names of Allah");
 			var rows = list.Split('\n').Where(l => l.Contains("row: ")).ToList();
 			Assert.Equal(99, rows.Count);
 			Assert.EndsWith("1. Ar-Rahman", rows[0]);

@@ -42,6 +42,15 @@ namespace HalalCheck.Tests
 		}
 
 		/// <summary>
+		/// Opens the side menu's row whose line holds the text.
+		/// </summary>
+		public string Open(string row)
+		{
+			Do("menu");
+			return Tap(row);
+		}
+
+		/// <summary>
 		/// Types the text into the first entry whose line holds the label.
 		/// </summary>
 		public string Type(string label, string text)

@@ -10,8 +10,7 @@ namespace HalalCheck.Tests
 		static Boot Open()
 		{
 			var app = new Boot();
-			app.Do("menu");
-			app.Tap("Share Product");
+			app.Open("Share Product");
 			return app;
 		}
 

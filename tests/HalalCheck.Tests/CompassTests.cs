@@ -7,8 +7,7 @@ namespace HalalCheck.Tests
 		static Boot Open()
 		{
 			var app = new Boot();
-			app.Do("menu");
-			app.Tap("Compass");
+			app.Open("Compass");
 			return app;
 		}
 

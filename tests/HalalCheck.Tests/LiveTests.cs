@@ -11,8 +11,7 @@ namespace HalalCheck.Tests
 			var address = File.ReadAllText("../../../../../stubs/Servers/livemakkah.txt").Trim();
 			using (var servers = Boot.Servers(true)) {
 				var app = new Boot();
-				app.Do("menu");
-				app.Tap("Watch Makkah");
+				app.Open("Watch Makkah");
 				Assert.Contains("web view: " + address + "\n", app.WaitFor("web view: http"));
 				Assert.DoesNotContain("(loading...)", app.Screen);
 				app.Tap("shareicon.png");
@@ -25,8 +24,7 @@ namespace HalalCheck.Tests
 		{
 			Boot.Servers(false);
 			var app = new Boot();
-			app.Do("menu");
-			app.Tap("Watch Makkah");
+			app.Open("Watch Makkah");
 			app.WaitFor("toast Error");
 			Assert.Contains("toast Error: Error There is no Internet connection", app.Output.ToString());
 			Assert.Contains("web view: \n", app.Screen);
@@ -36,8 +34,7 @@ namespace HalalCheck.Tests
 		public void MadinaShowsItsAddress()
 		{
 			var app = new Boot();
-			app.Do("menu");
-			Assert.Contains("web view: https://", app.Tap("Live Madina"));
+			Assert.Contains("web view: https://", app.Open("Live Madina"));
 			app.Tap("shareicon.png");
 			Assert.Contains("share: Live Madina: https://", app.Output.ToString());
 		}

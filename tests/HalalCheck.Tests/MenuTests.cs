@@ -25,8 +25,7 @@ namespace HalalCheck.Tests
 		{
 			var app = new Boot();
 			app.Do("offline");
-			app.Do("menu");
-			app.Tap("Watch Makkah");
+			app.Open("Watch Makkah");
 			Assert.Contains("toast Warning: Watch Makkah There is no Internet connection", app.Output.ToString());
 			Assert.IsType<View.HalalListPage>(app.Phone.Detail);
 			app.Do("online");

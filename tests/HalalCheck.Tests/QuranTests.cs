@@ -8,15 +8,13 @@ namespace HalalCheck.Tests
 		public void LoadsTheBundledPageAndDrivesItsPlayer()
 		{
 			var app = new Boot();
-			app.Do("menu");
-			var page = app.Tap("Read Quran");
+			var page = app.Open("Read Quran");
 			Assert.StartsWith("== Read Quran ==", page);
 			Assert.Contains("web view: loaded QURAN/index.html", page);
 			Assert.DoesNotContain("(loading...)", page);
 			app.Tap("play.png");
 			Assert.Contains("js: gq.player.play()", app.Output.ToString());
-			app.Do("menu");
-			app.Tap("E-numbers");
+			app.Open("E-numbers");
 			Assert.Contains("js: gq.player.stop()\njs: gq.player.destroy()", app.Output.ToString());
 		}
 	}

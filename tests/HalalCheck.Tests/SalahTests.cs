@@ -10,8 +10,7 @@ namespace HalalCheck.Tests
 		{
 			using (Boot.Servers(true)) {
 				var app = new Boot();
-				app.Do("menu");
-				app.Tap("Prayer times");
+				app.Open("Prayer times");
 				var page = app.WaitFor("Fajr");
 				Assert.Contains("Makkah, Saudi Arabia\n", page);
 				Assert.Matches(new Regex(@"Fajr \d+:\d\d am / Shurooq \d+:\d\d am / Dhuhr 12:\d\d pm / Asr \d+:\d\d pm / Maghrib \d+:\d\d pm / Isha \d+:\d\d pm"), page);
@@ -24,8 +23,7 @@ namespace HalalCheck.Tests
 		{
 			Boot.Servers(false);
 			var app = new Boot();
-			app.Do("menu");
-			app.Tap("Prayer times");
+			app.Open("Prayer times");
 			var page = app.WaitFor("toast Error");
 			Assert.Contains("toast Error: Error There is no Internet connection", app.Output.ToString());
 			Assert.DoesNotContain("Fajr", page);
