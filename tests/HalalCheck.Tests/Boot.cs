@@ -74,11 +74,12 @@ namespace HalalCheck.Tests
 		}
 
 		/// <summary>
-		/// Reprints the screen until it holds the text, as async loads land later.
+		/// Reprints the screen until it holds the text, as async loads land later; a busy machine
+		/// gets up to 30 s.
 		/// </summary>
 		public string WaitFor(string text)
 		{
-			for (int i = 0; i < 100 && !(Screen + Output).Contains(text); i++) {
+			for (int i = 0; i < 600 && !(Screen + Output).Contains(text); i++) {
 				Thread.Sleep(50);
 				Screen = Phone.Screen();
 			}

@@ -11,7 +11,8 @@ namespace HalalCheck.Tests
 			using (Boot.Servers(true)) {
 				var app = new Boot();
 				app.Open("Prayer times");
-				var page = app.WaitFor("Fajr");
+				// The map lands last, after the times and the location.
+				var page = app.WaitFor("image: https://staticmap");
 				Assert.Contains("Makkah, Saudi Arabia\n", page);
 				Assert.Matches(new Regex(@"Fajr \d+:\d\d am / Shurooq \d+:\d\d am / Dhuhr 12:\d\d pm / Asr \d+:\d\d pm / Maghrib \d+:\d\d pm / Isha \d+:\d\d pm"), page);
 				Assert.Contains("image: https://staticmap.openstreetmap.de/staticmap.php?center=21.4225,39.8262", page);
