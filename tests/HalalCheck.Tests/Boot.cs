@@ -26,6 +26,14 @@ namespace HalalCheck.Tests
 			Screen = Phone.Screen();
 		}
 
+		/// <summary>
+		/// Boots the app and opens the side menu's row whose line holds the text.
+		/// </summary>
+		public Boot(string row) : this()
+		{
+			Open(row);
+		}
+
 		public string Do(string command)
 		{
 			Phone.Command(command);

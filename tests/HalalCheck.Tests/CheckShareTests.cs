@@ -7,17 +7,10 @@ namespace HalalCheck.Tests
 {
 	public class CheckShareTests
 	{
-		static Boot Open()
-		{
-			var app = new Boot();
-			app.Open("Share Product");
-			return app;
-		}
-
 		[Fact]
 		public void TickTwoItemsSeeTheWorstStatusAndShare()
 		{
-			var app = Open();
+			var app = new Boot("Share Product");
 			app.Type("Type", "Cola");
 			app.Type("Search", "471");
 			var ticked = app.Tap("E471");
@@ -32,7 +25,7 @@ namespace HalalCheck.Tests
 		[Fact]
 		public void AnEmptyNameIsRefusedAndTheColourFollowsTheWorstTick()
 		{
-			var app = Open();
+			var app = new Boot("Share Product");
 			var model = (ChecknShareViewModel)app.Phone.Detail.BindingContext;
 			Assert.Equal(Color.FromHex("#1DAC67"), model.HalalStatusColor);
 			model.HalalList.First(i => i.Id == "E471").Checked = true;

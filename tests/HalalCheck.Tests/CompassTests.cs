@@ -4,17 +4,10 @@ namespace HalalCheck.Tests
 {
 	public class CompassTests
 	{
-		static Boot Open()
-		{
-			var app = new Boot();
-			app.Open("Compass");
-			return app;
-		}
-
 		[Fact]
 		public void GetPosShowsTheGpsPosition()
 		{
-			var app = Open();
+			var app = new Boot("Compass");
 			app.Do("gps 21.4225 39.8262");
 			Assert.Contains("Latitude 21.4225, Longitude 39.8262", app.Tap("Get Pos"));
 		}
@@ -22,7 +15,7 @@ namespace HalalCheck.Tests
 		[Fact]
 		public void GetPosWithNoFixShowsError()
 		{
-			var app = Open();
+			var app = new Boot("Compass");
 			Assert.Contains("button: Get Pos\n    Error\n", app.Tap("Get Pos"));
 		}
 	}
