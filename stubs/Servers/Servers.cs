@@ -59,17 +59,25 @@ namespace Servers
 		/// </summary>
 		static string[] Locate(IPAddress address)
 		{
-			var bytes = address.GetAddressBytes();
-			var value = (uint)(bytes[0] << 24 | bytes[1] << 16 | bytes[2] << 8 | bytes[3]);
+			var value = Number(address);
 			foreach (var line in File.ReadAllLines(Path.Combine(Folder(), "locations.tsv")).Where(l => !l.StartsWith("#"))) {
 				var row = line.Split('\t');
 				var range = row[0].Split('/');
-				var start = IPAddress.Parse(range[0]).GetAddressBytes();
-				var mask = int.Parse(range[1]) == 0 ? 0 : uint.MaxValue << (32 - int.Parse(range[1]));
-				if ((value & mask) == ((uint)(start[0] << 24 | start[1] << 16 | start[2] << 8 | start[3]) & mask))
+				var bits = int.Parse(range[1]);
+				var mask = bits == 0 ? 0 : uint.MaxValue << (32 - bits);
+				if ((value & mask) == (Number(IPAddress.Parse(range[0])) & mask))
 					return row;
 			}
 			return null;
+		}
+
+		/// <summary>
+		/// An IPv4 address as one number, its first byte highest.
+		/// </summary>
+		static uint Number(IPAddress address)
+		{
+			var bytes = address.GetAddressBytes();
+			return (uint)(bytes[0] << 24 | bytes[1] << 16 | bytes[2] << 8 | bytes[3]);
 		}
 
 		static void Answer(HttpListenerContext context)
