@@ -174,8 +174,8 @@ namespace HalalCheck.View
         }
 
         /// <summary>
-        /// This runs every time the page appears, so returning to the page adds another recognizer
-        /// to the same image.
+        /// This runs every time the page appears, so returning to the page replaces the image's
+        /// recognizer with one for the item shown then.
         /// </summary>
         protected override void OnAppearing()
         {
@@ -191,6 +191,7 @@ namespace HalalCheck.View
             // The command is resolved by binding against the recognizer's own binding context,
             // which it inherits once it is attached to the image.
             tapGestureRecognizer.SetBinding(TapGestureRecognizer.CommandProperty, "ShareCommand");
+            shareProductButton.GestureRecognizers.Clear();
             shareProductButton.GestureRecognizers.Add(tapGestureRecognizer);
         }
     }

@@ -19,8 +19,11 @@ namespace HalalCheck.Tests
 			var item = app.Tap("E441");
 			Assert.StartsWith("== Gelatine ==", item);
 			Assert.Contains("#F84B3E\n    Haram\n    E441\n    Gelatine\n", item);
+			// Shown again, the page still shares once a tap.
+			app.Phone.Detail.SendDisappearing();
+			app.Phone.Detail.SendAppearing();
 			app.Tap("sharedark.png");
-			Assert.Contains("share: Share Product: E441 Gelatine / Haram / ", app.Output.ToString());
+			Assert.Single(app.Output.ToString().Split('\n'), l => l.StartsWith("share: Share Product: E441 Gelatine / Haram / "));
 			app.Do("back");
 			app.Tap("button: X");
 			Assert.Equal(142, app.Screen.Split('\n').Count(l => l.Contains("row: ")));
