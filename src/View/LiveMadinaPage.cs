@@ -94,6 +94,18 @@ namespace HalalCheck.View
           
         }
 
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+
+            // Emptying the source in OnDisappearing removed the Url binding: it is set again, so
+            // the feed loads when the page shows once more.
+            if ((_liveWebView.Source as UrlWebViewSource)?.Url == "")
+            {
+                _liveWebView.SetBinding(WebView.SourceProperty, new Binding("Url"));
+            }
+        }
+
         protected override void OnDisappearing()
         {
             base.OnDisappearing();

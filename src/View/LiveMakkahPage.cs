@@ -77,6 +77,18 @@ namespace HalalCheck.View
 
         }
 
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+
+            // Emptying the source in OnDisappearing removed the Url binding: it is set again, so
+            // the feed loads when the page shows once more.
+            if ((_makkahwebview.Source as UrlWebViewSource)?.Url == "")
+            {
+                _makkahwebview.SetBinding(WebView.SourceProperty, new Binding("Url"));
+            }
+        }
+
         protected override void OnDisappearing()
         {
             base.OnDisappearing();

@@ -14,6 +14,9 @@ namespace HalalCheck.Tests
 				app.Open("Watch Makkah");
 				Assert.Contains("web view: " + address + "\n", app.WaitFor("web view: http"));
 				Assert.DoesNotContain("(loading...)", app.Screen);
+				app.Phone.Detail.SendDisappearing();
+				app.Phone.Detail.SendAppearing();
+				Assert.Contains("web view: " + address + "\n", app.Do(""));
 				app.Tap("shareicon.png");
 				Assert.Contains("share: Watch makkah: " + address, app.Output.ToString());
 			}
@@ -35,6 +38,10 @@ namespace HalalCheck.Tests
 		{
 			var app = new Boot();
 			Assert.Contains("web view: https://", app.Open("Live Madina"));
+			// Left and shown again, the page loads the stream again.
+			app.Phone.Detail.SendDisappearing();
+			app.Phone.Detail.SendAppearing();
+			Assert.Contains("web view: https://", app.Do(""));
 			app.Tap("shareicon.png");
 			Assert.Contains("share: Live Madina: https://", app.Output.ToString());
 		}
