@@ -56,7 +56,8 @@ namespace HalalCheck.Tests
 
 			var third = new ContentPage();
 			await nav.SetRoot(third, "Third");
-			Assert.Contains(third, nav.Root.Children);
+			Assert.Equal(new Page[] { third }, nav.Root.Children);
+			Assert.Same(third, nav.Root.CurrentPage);
 			Assert.Equal("Third", nav.RootTitle);
 		}
 	}

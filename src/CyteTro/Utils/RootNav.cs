@@ -42,7 +42,7 @@ namespace CyteTro.Utils {
 
 		public async Task SetRoot (Page firstPage, string title) {
 			await this.PopToRootAsync ();
-			this.Root.CurrentPage = new RootPage ();
+			this.Root.Children.Clear ();
 			this.Root.Children.Add (firstPage);
 			this.Root.Title = title;
 		}
