@@ -213,9 +213,9 @@ namespace HalalCheck.View
 				Constraint.Constant(8),
 				Constraint.RelativeToView(halalStatus, (p, s) => 
 					{
-						// Leaves room for the swatch, the 6 of left margin and spacing, and the
+						// Leaves room for the swatch, the 14 of left margin and spacing, and the
 						// 50-wide checkbox column.
-						return p.Bounds.Width-s.Bounds.Width-6-50; 
+						return p.Bounds.Width-s.Bounds.Width-14-50; 
 					}),
 				null);
 			
@@ -230,7 +230,7 @@ namespace HalalCheck.View
 			itemLayout.Children.Add (name,
 				Constraint.RelativeToView (halalStatus, (p, s) => s.Bounds.Right+4),
 				Constraint.RelativeToView(id, (p, s) => s.Bounds.Bottom), 
-				Constraint.RelativeToView(halalStatus, (p, s) => p.Bounds.Width - s.Bounds.Width - 6 - 50),
+				Constraint.RelativeToView(halalStatus, (p, s) => p.Bounds.Width - s.Bounds.Width - 14 - 50),
 				null);
 
 			var checkItem = new CheckBox () {
