@@ -34,9 +34,9 @@ namespace CyteTro.Utils {
 			});
 		}
 
-		public RootNav (Page firstPage, string titl) : base (new RootPage ()) {
+		public RootNav (Page firstPage, string title) : base (new RootPage ()) {
 			this.Root = this.CurrentPage as RootPage;
-			this.Root.Title = titl;
+			this.Root.Title = title;
 			this.Root.Children.Add (firstPage);
 		}
 
