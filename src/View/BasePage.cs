@@ -18,7 +18,7 @@ namespace HalalCheck.View
 		{
 			var notificator = DependencyService.Get<IToastNotificator> ();
 
-			bool tapped = await notificator.Notify (type, title, description, TimeSpan.FromSeconds(seconds));
+			await notificator.Notify (type, title, description, TimeSpan.FromSeconds(seconds));
 		}
 
 		public ActivityIndicator Progress;
