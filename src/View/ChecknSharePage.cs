@@ -39,8 +39,8 @@ namespace HalalCheck.View
 			// gives x = 100.
 			parentLayout.Children.Add (
 				centerLogo, 
-				Constraint.RelativeToParent (p => (((RelativeLayout)p).Bounds.Width-200) / 2), 
-				Constraint.RelativeToParent (p => (((RelativeLayout)p).Bounds.Height-200) / 2), 
+				Constraint.RelativeToParent (p => (p.Bounds.Width-200) / 2), 
+				Constraint.RelativeToParent (p => (p.Bounds.Height-200) / 2), 
 				Constraint.RelativeToParent (p => 200),
 				Constraint.RelativeToParent (p => 200));
 
@@ -80,7 +80,7 @@ namespace HalalCheck.View
 				_stepOneEntry,
 				Constraint.Constant (3),
 				Constraint.Constant (3),
-				Constraint.RelativeToParent (p => ((RelativeLayout)p).Bounds.Width-6),
+				Constraint.RelativeToParent (p => p.Bounds.Width-6),
 				null
 			);
 
@@ -139,7 +139,7 @@ namespace HalalCheck.View
 				Constraint.RelativeToView (stepNameEntry, (p, s) => {
 					return s.Bounds.Bottom+3;
 				}),
-				Constraint.RelativeToParent (p => ((RelativeLayout)p).Bounds.Width-6),
+				Constraint.RelativeToParent (p => p.Bounds.Width-6),
 				Constraint.RelativeToView (stepNameEntry, (p, s) => {
 					return p.Bounds.Height - 65 - s.Bounds.Bottom;
 				})
@@ -258,7 +258,7 @@ namespace HalalCheck.View
 				};
 
 			itemLayout.Children.Add (checkItem,
-				Constraint.RelativeToParent (p => ((RelativeLayout)p).Bounds.Width - 50),
+				Constraint.RelativeToParent (p => p.Bounds.Width - 50),
 				Constraint.RelativeToParent (p => 10),
 				null,
 				null);
