@@ -84,18 +84,18 @@ namespace HalalCheck.View
 				null
 			);
 
-			var stepNameEntry = new WhiteEntry () {
+			var searchEntry = new WhiteEntry () {
 				BackgroundColor = AppColors.White,
 				TextColor = AppColors.OrigDarkBlue,
 				Placeholder = HalalStrings.Search,
 				PlaceholderTextColor = Color.Gray,
 				Font = Font.SystemFontOfSize (NamedSize.Medium)
 			};
-			stepNameEntry.SetBinding(Entry.TextProperty, new Binding("Search"));
+			searchEntry.SetBinding(Entry.TextProperty, new Binding("Search"));
 			// Placed 3 below the strip and inset 3 on each side, matching the product entry's
 			// border.
 			parentLayout.Children.Add (
-				stepNameEntry,
+				searchEntry,
 				Constraint.RelativeToView(_stepTwoImageHalalLabel, (p, s) =>
 					{
 						return s.Bounds.Left+3;
@@ -136,11 +136,11 @@ namespace HalalCheck.View
 			parentLayout.Children.Add (
 				_stepThreeListView,
 				Constraint.Constant (3),
-				Constraint.RelativeToView (stepNameEntry, (p, s) => {
+				Constraint.RelativeToView (searchEntry, (p, s) => {
 					return s.Bounds.Bottom+3;
 				}),
 				Constraint.RelativeToParent (p => p.Bounds.Width-6),
-				Constraint.RelativeToView (stepNameEntry, (p, s) => {
+				Constraint.RelativeToView (searchEntry, (p, s) => {
 					return p.Bounds.Height - 65 - s.Bounds.Bottom;
 				})
 			);
