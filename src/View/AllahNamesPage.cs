@@ -87,7 +87,7 @@ namespace HalalCheck.View {
 				Constraint.RelativeToParent(p => p.Bounds.Width),
 				Constraint.RelativeToParent(p => p.Bounds.Height - 0.2));
 
-			var lc1 = new Label () { 
+			var nameLabel = new Label () { 
 				HorizontalTextAlignment = TextAlignment.Start,
 				VerticalTextAlignment = TextAlignment.Center,
 				FontAttributes = FontAttributes.None,
@@ -97,11 +97,11 @@ namespace HalalCheck.View {
 
 			};
 
-			lc1.SetBinding (Label.TextProperty, "AllahName");
+			nameLabel.SetBinding (Label.TextProperty, "AllahName");
 
 			// x = 20 and y = 10. The height is the background height minus 20, about 40 in a
 			// 60-unit row.
-			container.Children.Add(lc1, 
+			container.Children.Add(nameLabel, 
 				Constraint.Constant(20), 
 				Constraint.Constant (10),
 				Constraint.RelativeToParent(p => p.Bounds.Width - 20), 
