@@ -20,7 +20,7 @@ namespace HalalCheck.View
         /// <summary>
         /// Kept as a field; it is the search entry, two-way bound to the view model's Search.
         /// </summary>
-        WhiteEntry tc;
+        WhiteEntry searchEntry;
         public HalalListPage()
         {
             Title = HalalStrings.ENumbers;
@@ -37,7 +37,7 @@ namespace HalalCheck.View
             );
 
 
-            tc = new WhiteEntry /* WhiteEntry which is tc. Searchbar */
+            searchEntry = new WhiteEntry /* Searchbar */
             {
                 BackgroundColor = AppColors.White,
                 TextColor = AppColors.OrigDarkBlue,
@@ -48,8 +48,8 @@ namespace HalalCheck.View
             };
             // The view model is expected to filter HalalList when Search changes; this page does
             // no filtering itself.
-            tc.SetBinding(Entry.TextProperty, "Search");
-            tc.Unfocus();
+            searchEntry.SetBinding(Entry.TextProperty, "Search");
+            searchEntry.Unfocus();
 
 
             var listhalal = new ListView() /* ListView with hallall products. bigpicture. */
@@ -79,7 +79,7 @@ namespace HalalCheck.View
                 IsVisible = false
             };
             // The X button is visible only while the entry holds text.
-            tc.TextChanged += (p, s) => {
+            searchEntry.TextChanged += (p, s) => {
                 // If NewTextValue were null here, the Length read would throw.
                 if (s.NewTextValue.Length > 0) {
                     deleteButton.IsVisible = true;
@@ -90,8 +90,8 @@ namespace HalalCheck.View
             deleteButton.Clicked += (p, s) => {
                 // Clearing the text changes the bound Search value, and TextChanged then hides
                 // this button again.
-                tc.Text = "";
-                tc.Unfocus();
+                searchEntry.Text = "";
+                searchEntry.Unfocus();
                 // The list is indexed at [0], which throws when HalalList is empty, such as after
                 // a search that matches nothing.
                 listhalal.ScrollTo(((HalalListViewModel)BindingContext).HalalList[0], ScrollToPosition.Start, true);
@@ -101,7 +101,7 @@ namespace HalalCheck.View
             // take effect.
             listhalal.HasUnevenRows = true;
 
-            root.Children.Add(tc,  
+            root.Children.Add(searchEntry,  
               Constraint.Constant(0), // X
               Constraint.Constant(0), // Y
               Constraint.RelativeToParent((p) => { return p.Bounds.Width; }), // Size
@@ -119,9 +119,9 @@ namespace HalalCheck.View
             // entry's 45, so the list reaches 1 unit past the bottom of root.
             root.Children.Add(listhalal,  
               Constraint.Constant(0), // X
-              Constraint.RelativeToView(tc, (p, s) => { return s.Bounds.Bottom + 1; }), // Y
+              Constraint.RelativeToView(searchEntry, (p, s) => { return s.Bounds.Bottom + 1; }), // Y
               Constraint.RelativeToParent((p) => { return p.Bounds.Width; }), // Size
-              Constraint.RelativeToView(tc, (relativeLayout, view) => 
+              Constraint.RelativeToView(searchEntry, (relativeLayout, view) => 
                 {return relativeLayout.Bounds.Height - view.Bounds.Height;}) // Remaining y-axis height
             );
 
