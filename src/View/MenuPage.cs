@@ -23,7 +23,7 @@ namespace HalalCheck.View
             MenuListView = new ListView()
             {
                 RowHeight = 75,
-                ItemTemplate = new DataTemplate(() => MakeHalalItemLayout()),
+                ItemTemplate = new DataTemplate(() => MakeMenuItemLayout()),
                 BackgroundColor = AppColors.OrigDarkerBlue,
                 SeparatorVisibility = SeparatorVisibility.Default,
                 SeparatorColor = AppColors.OrigDarkBlue,
@@ -88,7 +88,7 @@ namespace HalalCheck.View
         /// Builds one menu row: a square icon on the left, with the title and a smaller detail line
         /// stacked to its right.
         /// </summary>
-        private ViewCell MakeHalalItemLayout()
+        private ViewCell MakeMenuItemLayout()
         {
 
 
