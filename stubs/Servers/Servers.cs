@@ -94,12 +94,12 @@ namespace Servers
 				var place = Locate(address);
 				if (place == null)
 					goto default;
-				var today = DateTime.UtcNow.AddHours(double.Parse(place[6])).Date;
-				double latitude = double.Parse(place[4]), longitude = double.Parse(place[5]);
+				double latitude = double.Parse(place[4]), longitude = double.Parse(place[5]), utcOffset = double.Parse(place[6]);
+				var today = DateTime.UtcNow.AddHours(utcOffset).Date;
 				body = context.Request.Url.AbsolutePath == "/get_json.php"
 					? JsonSerializer.Serialize(new Dictionary<string, string> { { "country_name", place[2] }, { "country_code", place[3] }, { "city", place[1] }, { "ip", address.ToString() } })
 					: JsonSerializer.Serialize(new Dictionary<string, object> {
-						{ "items", new[] { PrayerTimes.For(today, latitude, longitude, double.Parse(place[6])) } },
+						{ "items", new[] { PrayerTimes.For(today, latitude, longitude, utcOffset) } },
 						{ "map_image", "https://staticmap.openstreetmap.de/staticmap.php?center=" + place[4] + "," + place[5] + "&zoom=13&size=400x300" }
 					});
 				break;
